@@ -1,0 +1,16 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace CALVADOR.SandBoard.Web
+{
+    public partial class WebForm1 : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            HttpContext.Current.Session["ConnectionString1"] = "0";
+            HttpContext.Current.Session["ConnectionString"] = "";
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace CALVADOR.SandBoard.Web.BLL
+{
+    public class SandBoardConnection
+    {
+        /// <summary>
+        /// Builds a SandBoardEntities context for the database of the competition region stored in
+        /// the session.
+        /// </summary>
+        public static SandBoardEntities ReturnSandBoardEntities()
+        {
+            // Used as is if any step in the try block fails.
+            string connectionString = "metadata"
+               + "=res://*/SandBoards.csdl|res://*/SandBoards.ssdl|res://*/SandBoards.msl;provider="
+               + "System.Data.SqlClient;provider connection string='"
+               + "Data Source=.;Initial Catalog=新沙盘;Persist Security Info=True;User ID=sa;password=<password>;MultipleActiveResultSets=True'";
+
+
+            // The empty catch turns every failure into a fallback to the string above. That
+            // includes a missing WisdomEntities config entry, a missing session or HttpContext, a
+            // non-numeric session value, and a failed region lookup.
+            try
+            {
+                string y = System.Configuration.ConfigurationManager.ConnectionStrings["WisdomEntities"].ToString();
+                B赛区 bll = new B赛区();
+                //与当前赛区名称相匹配的数据库标识值
+                var list = bll.GetAllbyID(int.Parse(System.Web.HttpContext.Current.Session["ConnectionString"].ToString()));
+                // The order of the replacements matters. "=Wisdom_old;" must be swapped for the
+                // region's database name first, because the second Replace would otherwise turn it
+                // into "SandBoards_old" and the first would no longer match. For example, with
+                // 数据库标识 "A1", "Initial Catalog=Wisdom_old;" becomes "Initial Catalog=A1;". The
+                // second Replace then renames every remaining "Wisdom", including the metadata
+                // resource names. It also renames any "Wisdom" inside the region's database name.
+                connectionString = y.Replace("=Wisdom_old;", "=" + list.数据库标识 + ";").Replace("Wisdom", "SandBoards");
+            }
+            catch { }
+            return new SandBoardEntities(connectionString);
+
+
+
+
+        }
+    }
+}
