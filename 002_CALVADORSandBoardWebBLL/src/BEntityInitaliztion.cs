@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Xml.Serialization;
-using CALVADOR.SandBoard.Web.Tool;
 using System.Xml;
 using System.Web;
 using System.Xml.XPath;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CALVADOR.SandBoard.Web.DAL;
 namespace CALVADOR.SandBoard.Web.BLL
 {
     public class B赛区

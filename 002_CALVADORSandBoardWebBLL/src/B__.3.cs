@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using CALVADOR.SandBoard.Web.DAL;
 namespace CALVADOR.SandBoard.Web.BLL
 {
     public class B教师

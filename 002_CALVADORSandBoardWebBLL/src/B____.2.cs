@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CALVADOR.SandBoard.Web.DAL;
 
 namespace CALVADOR.SandBoard.Web.BLL
 {
@@ -150,7 +149,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             bool v = false;
 
             v = new CALVADOR.SandBoard.Web.BLL.OnlineUsers().ReMoveOnlineUser(v登录名);
-            v = new CALVADOR.SandBoard.Web.DAL.BEntityInitaliztion().DeleteData(v登录名);
+            v = new CALVADOR.SandBoard.Web.BLL.BEntityInitaliztion().DeleteData(v登录名);
 
             return v;
         

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CALVADOR.SandBoard.Web.DAL;
 
 namespace CALVADOR.SandBoard.Web.BLL
 {

@@ -1,4 +1,3 @@
-using CALVADOR.SandBoard.Web.Model;
 
 namespace CALVADOR.SandBoard.Web.BLL
 {

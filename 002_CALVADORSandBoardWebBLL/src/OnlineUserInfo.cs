@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using CALVADOR.SandBoard.Web.DAL;
 
 namespace CALVADOR.SandBoard.Web.BLL
 {

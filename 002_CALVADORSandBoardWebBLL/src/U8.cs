@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using CALVADOR.SandBoard.Web.DAL;
 using System.Linq.Expressions;
 namespace CALVADOR.SandBoard.Web.BLL
 {

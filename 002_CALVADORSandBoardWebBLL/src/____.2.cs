@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CALVADOR.SandBoard.Web.DAL;
 
 namespace CALVADOR.SandBoard.Web.BLL
 {

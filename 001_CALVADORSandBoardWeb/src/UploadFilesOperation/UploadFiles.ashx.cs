@@ -2,8 +2,6 @@ using System;
 using System.Web;
 using System.IO;
 using FarPoint.Win.Spread;
-using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.Model;
 using CALVADOR.SandBoard.Web.BLL;
 
 

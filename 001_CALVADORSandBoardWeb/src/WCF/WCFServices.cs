@@ -15,7 +15,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Data;
 using System.Xml.XPath;
-using FarPoint.Excel;
 using System.Data.OleDb;
 
 namespace CALVADOR.SandBoard.Web.WCF
@@ -32,7 +31,7 @@ namespace CALVADOR.SandBoard.Web.WCF
         [OperationContract]
         public EntityList BEntityListGetAllData(赛区 v赛区, string loginname, string v公司编号)
         {
-            return new SandBoardList().GetAllData(v赛区.模式, loginname, v公司编号);
+            return new SandBoardList().GetAllData(v赛区.说明, loginname, v公司编号);
         }
         /// <summary>
         /// 获取经营数据包DataSet-先序列化-再压缩；整体压缩-优化
