@@ -32,10 +32,10 @@ namespace CALVADOR.SandBoard.Web.BLL
             WisdomEntities db = new WisdomEntities();
 
             // The "0" prefix makes a null or empty 企业战略目标 parse as 0, so no 经营记录 row matches and
-            // nothing is deleted from db. First() throws if this context has no 公司信息 row for U1.
+            // nothing is deleted from db. First() throws if this login has no 公司信息 row for U1.
             // InsertData stores the new 经营记录 序号 in U1's 企业战略目标, so this reads back the id of the
             // player's own run.
-            var id = Convert.ToInt64("0" + (from ds in se.公司信息 where ds.公司编号.ToUpper() == "U1" select ds).First().企业战略目标);
+            var id = Convert.ToInt64("0" + (from ds in se.公司信息 where ds.公司编号.ToUpper() == "U1" && ds.登录名 == loginname select ds).First().企业战略目标);
             // Only years below 6 are removed, so a run that reached year 6 keeps its 经营记录 row and
             // can still be picked as a top-scoring run in InsertData.
             var data = from ds in db.经营记录 where ds.序号 == id && ds.经营年度 < 6 select ds;
@@ -530,7 +530,7 @@ namespace CALVADOR.SandBoard.Web.BLL
 
             // The file goes to the site root with a timestamp in its name. "hh" is a 12-hour hour,
             // so exports twelve hours apart in the same second share a name.
-            var url = HttpContext.Current.Server.MapPath("\\InitializtionData" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xml");
+            var url = HttpContext.Current.Server.MapPath("/InitializtionData" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xml");
             xmd.Save(url);
             return url;
         }

@@ -85,6 +85,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                 {
                     OnlineuserList.Remove(dsure);
                 }
+                s = true;
             }
             catch
             {

@@ -63,16 +63,15 @@ namespace CALVADOR.SandBoard.Web.BLL
                 #region 确定初始时间
                 // Receivables are narrowed by company, login and the two prior years; the other
                 // snapshots below are narrowed by company and login only.
+                // The template rows of company U100 form the base of this snapshot list, and a
+                // copy of the participant's record is appended.
+                list.app期初_记录应收账款 = (from ds in db.期初_记录应收账款
+                                        where ds.公司 == "U100"
+                                        select ds).ToList<期初_记录应收账款>();
                 foreach (记录应收账款 记录应收账款量 in (from ds in db.记录应收账款
                                                  where (ds.公司 == v公司编号) && (ds.登录名 == loginname) && (ds.年 == sPre年度 || ds.年 == s)
                                                  select ds))
                 {
-
-                    // The template rows of company U100 form the base of this snapshot list, and a
-                    // copy of the participant's record is appended.
-                    list.app期初_记录应收账款 = (from ds in db.期初_记录应收账款
-                                            where ds.公司 == "U100"
-                                            select ds).ToList<期初_记录应收账款>();
                     期初_记录应收账款 item = new 期初_记录应收账款();
                     item.公司 = 记录应收账款量.公司;
                     // The snapshot is labelled with the previous year whatever year the source row
@@ -88,13 +87,13 @@ namespace CALVADOR.SandBoard.Web.BLL
                     item.登录名 = 记录应收账款量.登录名;
                     list.app期初_记录应收账款.Add(item);
                 }
+                list.app期初_生产线记录 = (from ds in db.期初_生产线记录
+                                    where ds.公司 == "U100"
+                                    select ds).ToList<期初_生产线记录>();
                 foreach (生产线记录 生产线记录量 in (from ds in db.生产线记录
                                                 where (ds.公司 == v公司编号) && (ds.登录名 == loginname)
                                                 select ds).ToList<生产线记录>())
                 {
-                    list.app期初_生产线记录 = (from ds in db.期初_生产线记录
-                                        where ds.公司 == "U100"
-                                        select ds).ToList<期初_生产线记录>();
                     期初_生产线记录 item = new 期初_生产线记录();
                     // Production-line, factory, material and goods snapshots all take the previous
                     // year as their year.
@@ -108,13 +107,13 @@ namespace CALVADOR.SandBoard.Web.BLL
                     item.登录名 = 生产线记录量.登录名;
                     list.app期初_生产线记录.Add(item);
                 }
+                list.app期初_记录厂房 = (from ds in db.期初_记录厂房
+                                   where ds.公司 == "U100"
+                                   select ds).ToList<期初_记录厂房>();
                 foreach (记录厂房 记录厂房量 in (from ds in db.记录厂房
                                             where (ds.公司 == v公司编号) && (ds.登录名 == loginname)
                                             select ds).ToList<记录厂房>())
                 {
-                    list.app期初_记录厂房 = (from ds in db.期初_记录厂房
-                                       where ds.公司 == "U100"
-                                       select ds).ToList<期初_记录厂房>();
                     期初_记录厂房 item = new 期初_记录厂房();
                     item.年度 = new int?(num);
                     item.公司 = 记录厂房量.公司;
@@ -125,14 +124,14 @@ namespace CALVADOR.SandBoard.Web.BLL
                     item.登录名 = 记录厂房量.登录名;
                     list.app期初_记录厂房.Add(item);
                 }
+                // Material orders are narrowed by ordering company only, not by login.
+                list.app期初_原材料业务 = (from ds in db.期初_原材料业务
+                                    where ds.下单公司 == "U100"
+                                    select ds).ToList<期初_原材料业务>();
                 foreach (原材料业务 原材料业务量 in (from ds in db.原材料业务
                                               where (ds.下单公司 == v公司编号) && ((ds.下单时间 <= (i年度 * 4)) || (ds.下单时间 > ((i年度 - 1) * 4)))
                                               select ds).ToList<原材料业务>())
                 {
-                    // Material orders are narrowed by ordering company only, not by login.
-                    list.app期初_原材料业务 = (from ds in db.期初_原材料业务
-                                        where ds.下单公司 == "U100"
-                                        select ds).ToList<期初_原材料业务>();
                     期初_原材料业务 item = new 期初_原材料业务();
                     item.年度 = new int?(num);
                     item.下单公司 = 原材料业务量.下单公司;
@@ -145,13 +144,13 @@ namespace CALVADOR.SandBoard.Web.BLL
                     item.登录名 = 原材料业务量.登录名;
                     list.app期初_原材料业务.Add(item);
                 }
+                list.app期初_记录原材料 = (from ds in db.期初_记录原材料
+                                    where ds.公司 == "U100"
+                                    select ds).ToList<期初_记录原材料>();
                 foreach (记录原材料 记录原材料量 in (from ds in db.记录原材料
                                               where (ds.公司 == v公司编号) && (ds.登录名 == loginname)
                                               select ds).ToList<记录原材料>())
                 {
-                    list.app期初_记录原材料 = (from ds in db.期初_记录原材料
-                                        where ds.公司 == "U100"
-                                        select ds).ToList<期初_记录原材料>();
                     期初_记录原材料 item = new 期初_记录原材料();
                     item.年度 = new int?(num);
                     item.公司 = 记录原材料量.公司;
@@ -162,13 +161,13 @@ namespace CALVADOR.SandBoard.Web.BLL
                     item.登录名 = 记录原材料量.登录名;
                     list.app期初_记录原材料.Add(item);
                 }
+                list.app期初_记录产成品 = (from ds in db.期初_记录产成品
+                                    where ds.公司 == "U100"
+                                    select ds).ToList<期初_记录产成品>();
                 foreach (记录产成品 记录产成品量 in (from ds in db.记录产成品
                                               where (ds.公司 == v公司编号) && (ds.登录名 == loginname)
                                               select ds).ToList<记录产成品>())
                 {
-                    list.app期初_记录产成品 = (from ds in db.期初_记录产成品
-                                        where ds.公司 == "U100"
-                                        select ds).ToList<期初_记录产成品>();
                     期初_记录产成品 item = new 期初_记录产成品();
                     item.年度 = new int?(num);
                     item.公司 = 记录产成品量.公司;

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="CALVADOR.SandBoard.Web.Global" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UploadFiles.ashx.cs" Class="CALVADOR.SandBoard.Web.UploadFilesOperation.UploadFiles" %>
