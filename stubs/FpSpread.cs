@@ -26,7 +26,7 @@ namespace FarPoint.Win.Spread
                     while (reader.Read())
                     {
                         object[] row = new object[reader.FieldCount];
-                        reader.GetValues(row);
+                        for (int i = 0; i < row.Length; i++) row[i] = reader.GetValue(i);
                         sheet.Rows.Add(row);
                     }
                     Sheets.Add(sheet);
