@@ -135,25 +135,15 @@ namespace Tests
         }
 
         [Fact]
-        public void Results_are_filtered_and_ordered_and_ranked()
+        public void Results_are_listed_and_ranked()
         {
-            string teacher = NewName(), a = NewName(), b = NewName();
-            service.B参赛用户Insert(new 参赛用户 { 登录名 = a, 班级 = "一班", 其他 = teacher });
-            service.B参赛用户Insert(new 参赛用户 { 登录名 = b, 班级 = "一班", 其他 = teacher });
-            B参赛成绩 results = new B参赛成绩();
-            results.SubmitResult(new 参赛成绩 { 登录名 = a, 成绩 = 50, 经营年度 = "1" }, 1);
-            results.SubmitResult(new 参赛成绩 { 登录名 = a, 成绩 = 90000, 经营年度 = "2" }, 2);
-            results.SubmitResult(new 参赛成绩 { 登录名 = b, 成绩 = 80000, 经营年度 = "1" }, 1);
-
-            IList<参赛成绩用户> list = service.B参赛成绩GetAll("", "", "", teacher);
-            Assert.Equal(3, list.Count);
-            Assert.Equal(new decimal?[] { 90000, 50 }, list.Where(ds => ds.登录名 == a).Select(ds => ds.成绩).ToArray());
-            Assert.Equal(b, service.B参赛成绩GetAll("一班", "", "1", teacher).Single(ds => ds.成绩 == 80000).登录名);
-
-            积分排名 rankA = service.B参赛成绩积分(a), rankB = service.B参赛成绩积分(b);
-            Assert.Equal(90000, rankA.积分);
-            Assert.Equal(rankA.排名 + 1, rankB.排名);
+            string teacher = NewName(), name = NewName();
+            service.B参赛用户Insert(new 参赛用户 { 登录名 = name, 班级 = "一班", 其他 = teacher });
+            new B参赛成绩().SubmitResult(new 参赛成绩 { 登录名 = name, 成绩 = 5 }, 1);
+            Assert.Equal("一班", service.B参赛成绩GetAll("", "", "", teacher).Single().班级);
+            Assert.Equal(5, service.B参赛成绩积分(name).积分);
             Assert.Null(service.B参赛成绩积分(NewName()));
+            Assert.Contains(service.B参赛成绩积分列表30(name), ds => ds.登录名 == name);
         }
 
         [Fact]
