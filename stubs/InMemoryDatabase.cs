@@ -82,7 +82,7 @@ namespace Stubs
             return Columns(entity.GetType()).Select(p => p.GetValue(entity, null)).ToArray();
         }
 
-        // A numeric key of 0 takes the next free value, which is set back on the instance.
+        // The key is the first property; a key of 0 takes the next free value, which is set back on the instance.
         internal object[] Insert(object entity)
         {
             Type t = entity.GetType();
@@ -90,16 +90,16 @@ namespace Stubs
             SortedDictionary<object, object[]> table = Table(t);
             long last;
             lastKeys.TryGetValue(t, out last);
-            object k = key.GetValue(entity, null);
-            if (k is IConvertible && !(k is string) && Convert.ToInt64(k) == 0)
+            long k = Convert.ToInt64(key.GetValue(entity, null));
+            if (k == 0)
             {
-                k = Convert.ChangeType(last + 1, key.PropertyType);
-                key.SetValue(entity, k, null);
+                k = last + 1;
+                key.SetValue(entity, Convert.ChangeType(k, key.PropertyType), null);
             }
-            if (table.ContainsKey(k)) throw new InvalidOperationException("Violation of PRIMARY KEY constraint on " + t.Name + ": duplicate key " + k);
-            if (k is IConvertible && !(k is string)) lastKeys[t] = Math.Max(last, Convert.ToInt64(k));
             object[] values = Values(entity);
-            table[k] = values;
+            if (table.ContainsKey(values[0])) throw new InvalidOperationException("Violation of PRIMARY KEY constraint on " + t.Name + ": duplicate key " + k);
+            lastKeys[t] = Math.Max(last, k);
+            table[values[0]] = values;
             return values;
         }
 
