@@ -17,7 +17,6 @@ namespace FarPoint.Win.Spread
 
         public void OpenExcel(Stream stream)
         {
-            Sheets.Clear();
             using (IExcelDataReader reader = ExcelReaderFactory.CreateReader(stream))
             {
                 do

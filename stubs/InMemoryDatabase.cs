@@ -199,10 +199,7 @@ namespace Stubs
 
         public void DeleteObject(object entity)
         {
-            if (added.Remove(entity)) return;
-            Entry e = Tracked(entity.GetType()).Values.FirstOrDefault(x => ReferenceEquals(x.Entity, entity));
-            if (e == null) throw new InvalidOperationException("The object cannot be deleted because it was not found in the ObjectStateManager.");
-            e.Deleted = true;
+            Tracked(entity.GetType()).Values.First(x => ReferenceEquals(x.Entity, entity)).Deleted = true;
         }
 
         public int SaveChanges()

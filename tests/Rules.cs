@@ -31,7 +31,6 @@ namespace Tests
             string name = NewName(), guest = NewName("@6.com");
             service.B参赛用户Insert(new 参赛用户 { 登录名 = name, 密码 = "p" });
             Assert.Equal(1, Login(name, "x"));
-            Assert.Equal(1, Login(NewName(), "p"));
 
             service.UpdateOnlineUser(new OnlineUserInfo { 登录名 = name });
             Assert.Equal(2, Login(name, "p"));

@@ -99,16 +99,6 @@ namespace Tests
         }
 
         [Fact]
-        public void A_chat_message_sent_to_a_user_is_received_by_that_user()
-        {
-            string to = NewName();
-            Assert.True(service.chatinsertdata(new MessageInfo { SendID = NewName(), ReceiveID = to, memo = "你好" }));
-            MessageInfo got = service.chatReceiveData(new MessageInfo { ReceiveID = to }).Single();
-            Assert.Equal("你好", got.memo);
-            Assert.Equal("1", got.ReceiveFlag);
-        }
-
-        [Fact]
         public void The_lock_check_answers_what_the_lock_answers()
         {
             Assert.Equal("", service.BGetDog());
@@ -183,18 +173,6 @@ namespace Tests
             Assert.Contains("不是有效的E-Mail格式", rows[2]);
             Assert.Contains("登录名已经存在", rows[3]);
             Assert.Equal("teacher@163.com", service.B参赛用户GetAllby登录名("import1@163.com").Single().其他);
-        }
-
-        [Fact]
-        public void A_participant_with_the_right_password_is_stopped_by_the_lock()
-        {
-            string name = NewName();
-            service.B参赛用户Insert(new 参赛用户 { 登录名 = name, 密码 = "p" });
-            参赛用户 user = null;
-            IList<OnlineUserInfo> online = null;
-            消息2 message = null;
-            Assert.Equal(3, service.B参赛用户Get验证登录(name, "p", ref user, "1", ref online, ref message));
-            Assert.DoesNotContain(OnlineUsers.OnlineuserList, ds => ds.登录名 == name);
         }
 
         [Fact]

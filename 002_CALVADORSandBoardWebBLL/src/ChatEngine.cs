@@ -15,10 +15,7 @@ namespace CALVADOR.SandBoard.Web.BLL
         {
             mi.adddate = DateTime.Now;
             mi.ReceiveFlag = "0";
-            lock (MessageList)
-            {
-                MessageList.Add(mi);
-            }
+            MessageList.Add(mi);
             return true;
         }
 
@@ -28,15 +25,12 @@ namespace CALVADOR.SandBoard.Web.BLL
         /// </summary>
         public IList<MessageInfo> ReceiveData(string receiveID, string sendID)
         {
-            lock (MessageList)
+            IList<MessageInfo> list = MessageList.Where(ds => ds.ReceiveID == receiveID || ds.SendID == sendID).OrderBy(ds => ds.adddate).ToList();
+            foreach (MessageInfo mi in list.Where(ds => ds.ReceiveID == receiveID))
             {
-                IList<MessageInfo> list = MessageList.Where(ds => ds.ReceiveID == receiveID || ds.SendID == sendID).OrderBy(ds => ds.adddate).ToList();
-                foreach (MessageInfo mi in list.Where(ds => ds.ReceiveID == receiveID))
-                {
-                    mi.ReceiveFlag = "1";
-                }
-                return list;
+                mi.ReceiveFlag = "1";
             }
+            return list;
         }
     }
 }

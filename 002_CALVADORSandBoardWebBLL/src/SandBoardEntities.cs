@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Stubs;
 
@@ -99,19 +98,14 @@ namespace CALVADOR.SandBoard.Web.BLL
         public void AddToU8_销售出库单(U8_销售出库单 entity) { AddObject(entity); }
         public void AddToU8_销售发票(U8_销售发票 entity) { AddObject(entity); }
         public void AddToU8_销售发货单(U8_销售发货单 entity) { AddObject(entity); }
-        public void AddTo业务链(业务链 entity) { AddObject(entity); }
         public void AddTo公司业务标志信息(公司业务标志信息 entity) { AddObject(entity); }
         public void AddTo公司信息(公司信息 entity) { AddObject(entity); }
         public void AddTo公司员工表(公司员工表 entity) { AddObject(entity); }
         public void AddTo原材料业务(原材料业务 entity) { AddObject(entity); }
-        public void AddTo市场竞单池(市场竞单池 entity) { AddObject(entity); }
-        public void AddTo市场竞单秩序(市场竞单秩序 entity) { AddObject(entity); }
         public void AddTo市场竞单辅助(市场竞单辅助 entity) { AddObject(entity); }
         public void AddTo市场订单(市场订单 entity) { AddObject(entity); }
         public void AddTo市场预测(市场预测 entity) { AddObject(entity); }
-        public void AddTo广告_竞单池排名(广告_竞单池排名 entity) { AddObject(entity); }
         public void AddTo广告费(广告费 entity) { AddObject(entity); }
-        public void AddTo搜索后继生产线(搜索后继生产线 entity) { AddObject(entity); }
         public void AddTo日志(日志 entity) { AddObject(entity); }
         public void AddTo期初_原材料业务(期初_原材料业务 entity) { AddObject(entity); }
         public void AddTo期初_生产线记录(期初_生产线记录 entity) { AddObject(entity); }
@@ -119,25 +113,7 @@ namespace CALVADOR.SandBoard.Web.BLL
         public void AddTo期初_记录厂房(期初_记录厂房 entity) { AddObject(entity); }
         public void AddTo期初_记录原材料(期初_记录原材料 entity) { AddObject(entity); }
         public void AddTo期初_记录应收账款(期初_记录应收账款 entity) { AddObject(entity); }
-        public void AddTo生产线样本(生产线样本 entity) { AddObject(entity); }
-        public void AddTo生产线规则(生产线规则 entity) { AddObject(entity); }
         public void AddTo生产线记录(生产线记录 entity) { AddObject(entity); }
-        public void AddTo规则库_产品研发(规则库_产品研发 entity) { AddObject(entity); }
-        public void AddTo规则库_分数(规则库_分数 entity) { AddObject(entity); }
-        public void AddTo规则库_功能可视化(规则库_功能可视化 entity) { AddObject(entity); }
-        public void AddTo规则库_厂房(规则库_厂房 entity) { AddObject(entity); }
-        public void AddTo规则库_原材料(规则库_原材料 entity) { AddObject(entity); }
-        public void AddTo规则库_市场开拓(规则库_市场开拓 entity) { AddObject(entity); }
-        public void AddTo规则库_折旧(规则库_折旧 entity) { AddObject(entity); }
-        public void AddTo规则库_生产线(规则库_生产线 entity) { AddObject(entity); }
-        public void AddTo规则库_紧急采购(规则库_紧急采购 entity) { AddObject(entity); }
-        public void AddTo规则库_融资1(规则库_融资1 entity) { AddObject(entity); }
-        public void AddTo规则库_融资2(规则库_融资2 entity) { AddObject(entity); }
-        public void AddTo规则库_融资3(规则库_融资3 entity) { AddObject(entity); }
-        public void AddTo规则库_融资4(规则库_融资4 entity) { AddObject(entity); }
-        public void AddTo规则库_计时(规则库_计时 entity) { AddObject(entity); }
-        public void AddTo规则库_资格认证(规则库_资格认证 entity) { AddObject(entity); }
-        public void AddTo规则库_重要参数(规则库_重要参数 entity) { AddObject(entity); }
         public void AddTo记录产成品(记录产成品 entity) { AddObject(entity); }
         public void AddTo记录其他收支(记录其他收支 entity) { AddObject(entity); }
         public void AddTo记录厂房(记录厂房 entity) { AddObject(entity); }

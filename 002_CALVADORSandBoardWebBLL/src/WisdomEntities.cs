@@ -11,8 +11,6 @@ namespace CALVADOR.SandBoard.Web.BLL
     {
         public WisdomEntities() : base("name=WisdomEntities") { }
 
-        public WisdomEntities(string connectionString) : base(connectionString) { }
-
         public IQueryable<班级> 班级 { get { return Table<班级>(); } }
         public IQueryable<赛区> 赛区 { get { return Table<赛区>(); } }
         public IQueryable<教师> 教师 { get { return Table<教师>(); } }
