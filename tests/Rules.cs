@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using CALVADOR.SandBoard.Web.BLL;
 using CALVADOR.SandBoard.Web.WCF;
 using Xunit;
@@ -67,6 +68,18 @@ namespace Tests
             Assert.Contains(OnlineUsers.OnlineuserList, ds => ds.登录名 == silent);
             service.UpdateOnlineUser(new OnlineUserInfo { 登录名 = active });
             Assert.DoesNotContain(OnlineUsers.OnlineuserList, ds => ds.登录名 == silent);
+        }
+
+        [Fact]
+        public void Concurrent_logins_heartbeats_and_logouts_keep_the_online_list_whole()
+        {
+            string[] names = Enumerable.Range(0, 4).Select(i => NewName()).ToArray();
+            bool[] ok = new bool[names.Length];
+            Parallel.For(0, names.Length, i => ok[i] = Enumerable.Range(0, 3000).All(n =>
+                service.SingleSignOnCheck(new OnlineUserInfo { 登录名 = names[i] }) == "登录成功" && service.OnlineuserList().Count > 0
+                && service.UpdateOnlineUser(new OnlineUserInfo { 登录名 = names[i] }) && service.ReMoveOnlineUser(names[i])));
+            Assert.All(ok, Assert.True);
+            Assert.DoesNotContain(OnlineUsers.OnlineuserList, ds => names.Contains(ds.登录名));
         }
 
         [Fact]

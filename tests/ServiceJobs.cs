@@ -243,14 +243,16 @@ namespace Tests
             se.AddTo市场订单(new 市场订单 { 年度 = "9", 选择公司 = company, 订单号 = "A", 市场 = "本地", 产品 = "P1", 条件2 = "1", 条件3 = "1" });
             se.AddTo市场订单(new 市场订单 { 年度 = "9", 选择公司 = "", 订单号 = "B", 市场 = "本地", 产品 = "P1", 条件2 = "0", 条件3 = "1" });
             se.AddTo市场订单(new 市场订单 { 年度 = "9", 选择公司 = "", 订单号 = "C", 市场 = "区域", 产品 = "P1", 条件2 = "1", 条件3 = "0" });
+            se.AddTo市场订单(new 市场订单 { 年度 = "9", 选择公司 = company, 订单号 = "D" });
+            se.AddTo市场订单(new 市场订单 { 年度 = "9", 选择公司 = "", 订单号 = "E", 市场 = "本地", 产品 = "P1" });
             se.SaveChanges();
-            订单 chosen = new 网上竞单().Get已选订单("9", company).Single();
-            Assert.Equal("A", chosen.订单号);
-            Assert.Equal("9K+14K", chosen.ISO);
-            Assert.Equal("4Q", chosen.交货期);
-            订单 open = new 网上竞单().Get未选订单("9", "本地", "P1").Single();
-            Assert.Equal("B", open.订单号);
-            Assert.Equal("14K", open.ISO);
+            IList<订单> chosen = new 网上竞单().Get已选订单("9", company);
+            Assert.Equal(new[] { "A", "D" }, chosen.Select(ds => ds.订单号));
+            Assert.Equal(new[] { "9K+14K", null }, chosen.Select(ds => ds.ISO));
+            Assert.Equal("4Q", chosen[0].交货期);
+            IList<订单> open = new 网上竞单().Get未选订单("9", "本地", "P1");
+            Assert.Equal(new[] { "B", "E" }, open.Select(ds => ds.订单号));
+            Assert.Equal(new[] { "14K", null }, open.Select(ds => ds.ISO));
         }
     }
 }

@@ -39,9 +39,9 @@ namespace Tests
             return Guid.NewGuid().ToString("N").Substring(0, 10) + "@163.com";
         }
 
-        static EntityList Load(Site site, string login)
+        static EntityList Load(Site site, string login, 赛区 v赛区 = null)
         {
-            byte[] packed = site.Result<byte[]>("CompressBEntityListGetAllData", "v赛区", region, "loginname", login, "v公司编号", "U1");
+            byte[] packed = site.Result<byte[]>("CompressBEntityListGetAllData", "v赛区", v赛区 ?? region, "loginname", login, "v公司编号", "U1");
             using (Stream s = new InflaterInputStream(new MemoryStream(packed)))
             {
                 return (EntityList)new DataContractSerializer(typeof(EntityList)).ReadObject(s);
@@ -72,6 +72,8 @@ namespace Tests
             Assert.Equal(login, list.app经营记录[0].经营者);
             Assert.Equal(new decimal?[] { 90, 80, 70, 60, 50 }, list.app经营记录.Skip(1).Select(ds => ds.分数).ToArray());
             Assert.Equal(6, Load(site, login).app公司信息.Count);
+            // A region described by other words than a mode name ranks against the 教学 runs.
+            Assert.Equal(6, Load(site, NewName(), new 赛区 { 赛区ID = region.赛区ID, 说明 = "春季赛" }).app经营记录.Count);
         }
 
         [Fact]
@@ -81,19 +83,35 @@ namespace Tests
             string login = NewName();
             EntityList list = Load(site, login);
             list.app公司信息.First(ds => ds.公司编号 == "U1").当前权益 = "77";
-            MemoryStream packed = new MemoryStream();
-            using (Stream s = new DeflaterOutputStream(packed, new Deflater(Deflater.BEST_COMPRESSION, false)))
-            {
-                new DataContractSerializer(typeof(EntityList)).WriteObject(s, list);
-            }
+            list.app原材料业务 = new List<原材料业务> { new 原材料业务 { 下单公司 = "U1", 登录名 = login, 下单时间 = 2 } };
             参赛成绩 result = new 参赛成绩 { 登录名 = login, 成绩 = 66, 经营年度 = "1", 赛区名称 = "一区" };
-            Assert.True(site.Result<bool>("CompressSandBoardSaves", "el", packed.ToArray(), "v年度", "1", "info", result, "loginname", login));
+            Assert.True(site.Result<bool>("CompressSandBoardSaves", "el", Pack(list), "v年度", "1", "info", result, "loginname", login));
 
             Assert.Equal("77", site.Result<List<公司信息>>("B公司信息GetAllby公司编号", "str", "U1", "loginname", login).Single().当前权益);
             Assert.Equal(66, site.Result<List<参赛成绩用户>>("B参赛成绩GetAll", "v班级", "", "v登录名", login, "v经营年度", "", "v查询者", "").Single().成绩);
             经营记录 run = Load(site, login).app经营记录[0];
             Assert.Equal(66, run.分数);
             Assert.Equal(1, run.经营年度);
+
+            // Year 2 rewrites its own quarters' material orders only; the opening snapshot holds the current year's.
+            list = Load(site, login);
+            long year1Order = list.app原材料业务.Single().id;
+            list.app公司信息.First(ds => ds.公司编号 == "U1").当前时间 = "4";
+            list.app原材料业务 = list.app原材料业务.Concat(new[] { new 原材料业务 { 下单公司 = "U1", 登录名 = login, 下单时间 = 6 } }).ToList();
+            Assert.True(site.Result<bool>("CompressSandBoardSaves", "el", Pack(list), "v年度", "2", "info", result, "loginname", login));
+            list = Load(site, login);
+            Assert.Equal(year1Order, list.app原材料业务.Single(ds => ds.下单时间 == 2).id);
+            Assert.Equal(new int?[] { 6 }, list.app期初_原材料业务.Where(ds => ds.登录名 == login).Select(ds => ds.下单时间));
+        }
+
+        static byte[] Pack(EntityList list)
+        {
+            MemoryStream packed = new MemoryStream();
+            using (Stream s = new DeflaterOutputStream(packed, new Deflater(Deflater.BEST_COMPRESSION, false)))
+            {
+                new DataContractSerializer(typeof(EntityList)).WriteObject(s, list);
+            }
+            return packed.ToArray();
         }
 
         [Fact]
@@ -122,16 +140,19 @@ namespace Tests
                 File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "participants.xlsx")));
             Assert.Contains("第1行，登录名为import1@163.com导入成功。", report);
             Assert.Contains("第4行，登录名为import1@163.com,登录名已经存在", report);
+            Assert.Equal("文件名无效。", new Site().Get("/UploadFilesOperation/UploadFiles.ashx?FileName=p.aspx&guidstr=" + guid + "&loginname=t@163.com", new byte[] { 1 }));
         }
 
         [Fact]
         public void An_uploaded_file_is_written_under_the_site_and_registered()
         {
-            string name = Guid.NewGuid().ToString("N") + ".txt";
+            string name = Guid.NewGuid().ToString("N") + ".csv";
             string path = new Site().Result<string>("wcfUploadfiles", "FileByte", new byte[] { 1, 2, 3 }, "FileName", name, "SavePath", "App_Data/");
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(path));
             File.Delete(path);
             Assert.Contains(new Site().Result<List<资源池>>("B资源池GetAllbyUser", "u", "2"), ds => ds.资源名称 == name);
+            Assert.Throws<InvalidOperationException>(() => new Site().Result<string>("wcfUploadfiles", "FileByte", new byte[] { 1 }, "FileName", name + ".aspx", "SavePath", ""));
+            Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(path), "..", name + ".aspx")));
         }
 
         [Fact]
@@ -141,6 +162,7 @@ namespace Tests
             string login = NewName();
             Load(site, login);
             Assert.Contains("form1", new Site().Get("/Verify.aspx?User=&Verify="));
+            Assert.Contains("form1", new Site().Get("/Verify.aspx"));
             foreach (string page in new[] { "/WebForm1.aspx", "/autologin.aspx", "/test.aspx" })
             {
                 Assert.True(site.Result<bool>("SessionInsert", "info", region));

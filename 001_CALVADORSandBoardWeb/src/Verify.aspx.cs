@@ -15,7 +15,7 @@ namespace CALVADOR.SandBoard.Web
             xUser = HttpContext.Current.Request.QueryString["User"];
             xVerify = HttpContext.Current.Request.QueryString["Verify"];
 
-            if (xUser.Equals("") && xVerify.Equals(""))
+            if (string.IsNullOrEmpty(xUser) && string.IsNullOrEmpty(xVerify))
             {
                 return;
             }

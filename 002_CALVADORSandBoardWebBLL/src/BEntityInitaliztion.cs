@@ -263,8 +263,8 @@ namespace CALVADOR.SandBoard.Web.BLL
                 if (v赛区说明 == "初级" || v赛区说明 == "中级" || v赛区说明 == "高级")
                 {
                     filename = "InitializtionData-" + v赛区说明 + ".xml";
-                    // Only the ranking query below uses this reset; the file name was already
-                    // fixed with the original level.
+                    // The file name was already fixed with the original level; the run is stored
+                    // and ranked under str, 教学.
                     v赛区说明 = "教学";
                 }
 
@@ -291,16 +291,14 @@ namespace CALVADOR.SandBoard.Web.BLL
                 var enter = "";
                 ///第一次插入数据时还没有记录，要先添加下记录，并通过获取其最后一条的记录的id来插入其它记录
                 long[] ids = new long[6];
-                // Finished runs (经营年度 == 6) in the same mode, best 分数 first. For 初级, 中级 and 高级 the
-                // mode was reset to 教学, so those scenarios rank against 教学 runs; 超手工 keeps its own
-                // name here.
-                var data = (from ds in we.经营记录 where ds.模式 == v赛区说明 && ds.经营年度 == 6 select ds).OrderByDescending(ds => ds.分数).ToList();
+                // Finished runs (经营年度 == 6) in the mode the new run is stored under, best 分数 first,
+                // so every scenario but 创业 ranks against 教学 runs.
+                var data = (from ds in we.经营记录 where ds.模式 == str && ds.经营年度 == 6 select ds).OrderByDescending(ds => ds.分数).ToList();
 
                 var i = 0;
-                // At least five finished runs must exist in that mode, otherwise data[b] throws
-                // ArgumentOutOfRangeException and nothing is saved to se. Slots 0 to 4 get the top
-                // five ids and slot 5 stays 0.
-                for (var b = 0; b < 5; b++)
+                // Slots 0 to 4 get the top five ids, as far as there are finished runs, and slot 5
+                // stays 0.
+                for (var b = 0; b < 5 && b < data.Count; b++)
                 {
                     ids[i++] = data[b].序号;
                 }
@@ -324,8 +322,8 @@ namespace CALVADOR.SandBoard.Web.BLL
                         {
                             // Non-U1 companies take ids in file order. With ids [a,b,c,d,e,0], the
                             // first five get the top five runs and a sixth gets 0; a seventh would
-                            // overrun the array.
-                            item.企业战略目标 = ids[d++].ToString();
+                            // overrun the array. A company with no finished run left gets "".
+                            item.企业战略目标 = d < data.Count ? ids[d++].ToString() : "";
                         }
                         this.se.AddTo公司信息(item);
                     }

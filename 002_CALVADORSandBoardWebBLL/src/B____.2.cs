@@ -43,7 +43,10 @@ namespace CALVADOR.SandBoard.Web.BLL
             v = true;
             OnlineUserInfo m参赛用户 = new OnlineUserInfo() { 登录名 = info.登录名 };
             new OnlineUsers().UpdateOnlineUser(m参赛用户);
-            v在线用户 = OnlineUsers.OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds < 60).ToList<OnlineUserInfo>();
+            lock (OnlineUsers.OnlineuserList)
+            {
+                v在线用户 = OnlineUsers.OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds < 60).ToList<OnlineUserInfo>();
+            }
             return v;
         }
         public bool Update在线(参赛用户 info, string v是否在线, ref IList<OnlineUserInfo> v在线用户, ref 消息2 v消息2)
@@ -125,9 +128,12 @@ namespace CALVADOR.SandBoard.Web.BLL
                     m参赛用户.班级 = "注册用户";
                     Insert(m参赛用户);
                 }
-                if ( OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == str && (DateTime.Now - ds.在线时间).TotalSeconds < 60).Count() > 0)
+                lock (OnlineUsers.OnlineuserList)
                 {
-                    return 2;//在线存在
+                    if ( OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == str && (DateTime.Now - ds.在线时间).TotalSeconds < 60).Count() > 0)
+                    {
+                        return 2;//在线存在
+                    }
                 }
          
                 if (new CALVADOR.SandBoard.Web.BLL.Dog().CheckDog() == "")

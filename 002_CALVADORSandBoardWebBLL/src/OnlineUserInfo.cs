@@ -14,21 +14,29 @@ namespace CALVADOR.SandBoard.Web.BLL
         /// <returns></returns>
         public string SingleSignOnCheck(OnlineUserInfo oui)
         {
-            string s = "";
-            if (OnlineuserList.Where(ds => ds.登录名 == oui.登录名).Count() > 0)
+            lock (OnlineuserList)
             {
-                DateTime dt时间 = OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().在线时间;
-                // Example: last seen 45 seconds ago is still active; 61 seconds ago lets the new
-                // login take over.
-                if ((DateTime.Now - dt时间).TotalSeconds < 60)
+                string s = "";
+                if (OnlineuserList.Where(ds => ds.登录名 == oui.登录名).Count() > 0)
                 {
-                    if (OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().单点标记 != oui.单点标记)
+                    DateTime dt时间 = OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().在线时间;
+                    // Example: last seen 45 seconds ago is still active; 61 seconds ago lets the new
+                    // login take over.
+                    if ((DateTime.Now - dt时间).TotalSeconds < 60)
                     {
-                        s = "用户在其他地点登录，请稍后再试。";
+                        if (OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().单点标记 != oui.单点标记)
+                        {
+                            s = "用户在其他地点登录，请稍后再试。";
+                        }
+                        else
+                        {
+                            s="用户已登录";
+                        }
                     }
                     else
                     {
-                        s="用户已登录";
+                        InsertOnlineUser(oui);
+                        s = "登录成功";
                     }
                 }
                 else
@@ -36,13 +44,8 @@ namespace CALVADOR.SandBoard.Web.BLL
                     InsertOnlineUser(oui);
                     s = "登录成功";
                 }
+                return s;
             }
-            else
-            {
-                InsertOnlineUser(oui);
-                s = "登录成功";
-            }
-            return s;
         }
 
         private IList<经营记录> _经营记录;
@@ -56,80 +59,88 @@ namespace CALVADOR.SandBoard.Web.BLL
         //插入一个当前在线用户
         public bool InsertOnlineUser(OnlineUserInfo oui)
         {
-            bool s = false;
-            try
+            lock (OnlineuserList)
             {
-                foreach (OnlineUserInfo dsure in OnlineuserList.Where(ds => ds.登录名 == oui.登录名).ToList())
+                bool s = false;
+                try
                 {
-                    OnlineuserList.Remove(dsure);
+                    foreach (OnlineUserInfo dsure in OnlineuserList.Where(ds => ds.登录名 == oui.登录名).ToList())
+                    {
+                        OnlineuserList.Remove(dsure);
+                    }
+                    oui.在线时间 = DateTime.Now;
+                    OnlineuserList.Add(oui);
+                    s = true;
                 }
-                oui.在线时间 = DateTime.Now;
-                OnlineuserList.Add(oui);
-                s = true;
-            }
-            catch
-            {
-                s = false;
-            }
+                catch
+                {
+                    s = false;
+                }
 
-            return s;
+                return s;
+            }
         }
 
         //删除一个当前在线用户 by 登录名
         public bool ReMoveOnlineUser(string v登录名)
         {
-            bool s = false;
-            try
+            lock (OnlineuserList)
             {
-                foreach (OnlineUserInfo dsure in OnlineuserList.Where(ds => ds.登录名 == v登录名).ToList())
+                bool s = false;
+                try
                 {
-                    OnlineuserList.Remove(dsure);
+                    foreach (OnlineUserInfo dsure in OnlineuserList.Where(ds => ds.登录名 == v登录名).ToList())
+                    {
+                        OnlineuserList.Remove(dsure);
+                    }
+                    s = true;
                 }
-                s = true;
-            }
-            catch
-            {
-                s = false;
-            }
+                catch
+                {
+                    s = false;
+                }
 
-            return s;
+                return s;
+            }
         }
 
         //更新用户状态
         //如果带不存在，将插入，并刷新不活动用户
         public bool UpdateOnlineUser(OnlineUserInfo oui)
         {
-            bool s = false;
-            try
+            lock (OnlineuserList)
             {
-                if (OnlineuserList.Where(ds => ds.登录名 == oui.登录名).Count() > 0)
+                bool s = false;
+                try
                 {
-                    OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().在线时间 = DateTime.Now;
-
-                    foreach (OnlineUserInfo dsure in OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds > 60).ToList())
+                    if (OnlineuserList.Where(ds => ds.登录名 == oui.登录名).Count() > 0)
                     {
-                        OnlineuserList.Remove(dsure);
-                    }
-                }
-                else//如果不存在则插入
-                {
-                    InsertOnlineUser(oui);
-                }
-                s = true;
-            }
-            catch
-            {
-                s = false;
-            }
+                        OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().在线时间 = DateTime.Now;
 
-            return s;
+                        foreach (OnlineUserInfo dsure in OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds > 60).ToList())
+                        {
+                            OnlineuserList.Remove(dsure);
+                        }
+                    }
+                    else//如果不存在则插入
+                    {
+                        InsertOnlineUser(oui);
+                    }
+                    s = true;
+                }
+                catch
+                {
+                    s = false;
+                }
+
+                return s;
+            }
         }
 
         /// <summary>
         /// Static, so it is shared by every OnlineUsers instance and every request in the process
-        /// and lives until the process ends. A plain List has no locking, so concurrent requests
-        /// can interleave reads and removals; the try blocks turn such exceptions into a false
-        /// result.
+        /// and lives until the process ends. A plain List has no locking of its own, so every
+        /// reader and writer locks the list itself.
         /// </summary>
         public static IList<OnlineUserInfo> OnlineuserList = new List<OnlineUserInfo>();
 

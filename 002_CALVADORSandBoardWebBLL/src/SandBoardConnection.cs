@@ -8,11 +8,9 @@ namespace CALVADOR.SandBoard.Web.BLL
         /// </summary>
         public static SandBoardEntities ReturnSandBoardEntities()
         {
-            // Used as is if any step in the try block fails.
-            string connectionString = "metadata"
-               + "=res://*/SandBoards.csdl|res://*/SandBoards.ssdl|res://*/SandBoards.msl;provider="
-               + "System.Data.SqlClient;provider connection string='"
-               + "Data Source=.;Initial Catalog=新沙盘;Persist Security Info=True;User ID=sa;password=<password>;MultipleActiveResultSets=True'";
+            // Used as is if any step in the try block fails: the SandBoardEntities entry of the
+            // configuration, the default database 新沙盘.
+            string connectionString = "name=SandBoardEntities";
 
 
             // The empty catch turns every failure into a fallback to the string above. That

@@ -129,7 +129,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                                     where ds.下单公司 == "U100"
                                     select ds).ToList<期初_原材料业务>();
                 foreach (原材料业务 原材料业务量 in (from ds in db.原材料业务
-                                              where (ds.下单公司 == v公司编号) && ((ds.下单时间 <= (i年度 * 4)) || (ds.下单时间 > ((i年度 - 1) * 4)))
+                                              where (ds.下单公司 == v公司编号) && ((ds.下单时间 <= (i年度 * 4)) && (ds.下单时间 > ((i年度 - 1) * 4)))
                                               select ds).ToList<原材料业务>())
                 {
                     期初_原材料业务 item = new 期初_原材料业务();
@@ -308,22 +308,23 @@ namespace CALVADOR.SandBoard.Web.BLL
 
                 // Operating records are read through a second context, separate from the game
                 // database.
-                WisdomEntities wisdomEntities = new WisdomEntities();
-
-                list.app经营记录 = new List<经营记录>();
-                foreach (公司信息 item in list.app公司信息)
+                using (WisdomEntities wisdomEntities = new WisdomEntities())
                 {
-                    // Only an empty string is skipped; a null target passes this check and
-                    // Convert.ToInt32 turns it into 0.
-                    if (item.企业战略目标 != "")
+                    list.app经营记录 = new List<经营记录>();
+                    foreach (公司信息 item in list.app公司信息)
                     {
-                        // 企业战略目标 holds the 序号 of an operating record as text; text that is not an
-                        // integer makes Convert.ToInt32 throw FormatException.
-                        int id = Convert.ToInt32(item.企业战略目标);
-                        // First throws when no record has that 序号, so every stored number must
-                        // point at an existing record.
-                        经营记录 队列数据 = (from ds in wisdomEntities.经营记录 where ds.序号 == (long)id select ds).First<经营记录>();
-                        list.app经营记录.Add(队列数据);
+                        // Only an empty string is skipped; a null target passes this check and
+                        // Convert.ToInt32 turns it into 0.
+                        if (item.企业战略目标 != "")
+                        {
+                            // 企业战略目标 holds the 序号 of an operating record as text; text that is not an
+                            // integer makes Convert.ToInt32 throw FormatException.
+                            int id = Convert.ToInt32(item.企业战略目标);
+                            // First throws when no record has that 序号, so every stored number must
+                            // point at an existing record.
+                            经营记录 队列数据 = (from ds in wisdomEntities.经营记录 where ds.序号 == (long)id select ds).First<经营记录>();
+                            list.app经营记录.Add(队列数据);
+                        }
                     }
                 }
                 #endregion
@@ -359,10 +360,10 @@ namespace CALVADOR.SandBoard.Web.BLL
                 Deflater compressor = new Deflater(9, false);
                 Stream compressedzipStream = new DeflaterOutputStream(outBuffer, compressor);
                 compressedzipStream.Write(buffer, 0, buffer.Length);
-                // Closing flushes the last compressed block into outBuffer; reading outBuffer
-                // before this would give incomplete data.
+                // Closing flushes the last compressed block into outBuffer and closes outBuffer too,
+                // so its bytes are handed back in a new stream.
                 compressedzipStream.Close();
-                return outBuffer;
+                return new MemoryStream(outBuffer.ToArray());
 
 
             }

@@ -530,11 +530,11 @@ namespace CALVADOR.SandBoard.Web.BLL
             se.SaveChanges();
             #endregion
             #region 原材料业务表
-            foreach (var ds1 in se.原材料业务.Where(ds => ((ds.下单时间 <= i年度 * 4 || ds.下单时间 > i年度Pre * 4)) && ds.登录名 == loginname).ToList())
+            foreach (var ds1 in se.原材料业务.Where(ds => ((ds.下单时间 <= i年度 * 4 && ds.下单时间 > i年度Pre * 4)) && ds.登录名 == loginname).ToList())
             {
                 se.DeleteObject(ds1);
             }
-            foreach (var ds in el.app原材料业务.Where(ds => ds.下单时间 <= i年度 * 4 || ds.下单时间 > i年度Pre * 4).ToList())
+            foreach (var ds in el.app原材料业务.Where(ds => ds.下单时间 <= i年度 * 4 && ds.下单时间 > i年度Pre * 4).ToList())
             {
                 原材料业务 s原材料业务 = new 原材料业务();
                 s原材料业务.下单公司 = ds.下单公司;

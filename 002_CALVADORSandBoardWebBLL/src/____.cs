@@ -31,16 +31,16 @@ namespace CALVADOR.SandBoard.Web.BLL
                 a.市场 = xx.市场;
                 a.交货期 = "4Q";
                 // Order matters: 条件3 overwrites 条件2, and the combined check must run last so both
-                // flags yield "9K+14K". A null 条件2 or 条件3 throws here.
-                if(xx.条件2.Equals("1"))
+                // flags yield "9K+14K". A null 条件2 or 条件3 counts as not "1".
+                if(xx.条件2 == "1")
                 {
                     a.ISO = "9K";
                 }
-                if (xx.条件3.Equals("1"))
+                if (xx.条件3 == "1")
                 {
                     a.ISO = "14K";
                 }
-                if (xx.条件2.Equals("1") && xx.条件3.Equals("1"))
+                if (xx.条件2 == "1" && xx.条件3 == "1")
                 {
                     a.ISO = "9K+14K";
                 }
@@ -66,15 +66,15 @@ namespace CALVADOR.SandBoard.Web.BLL
                 a.账期 = xx.账期;
                 a.市场 = xx.市场;
                 a.交货期 = "4Q";
-                if (xx.条件2.Equals("1"))
+                if (xx.条件2 == "1")
                 {
                     a.ISO = "9K";
                 }
-                if (xx.条件3.Equals("1"))
+                if (xx.条件3 == "1")
                 {
                     a.ISO = "14K";
                 }
-                if (xx.条件2.Equals("1") && xx.条件3.Equals("1"))
+                if (xx.条件2 == "1" && xx.条件3 == "1")
                 {
                     a.ISO = "9K+14K";
                 }

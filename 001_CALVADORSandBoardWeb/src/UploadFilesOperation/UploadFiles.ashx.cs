@@ -28,7 +28,7 @@ namespace CALVADOR.SandBoard.Web.UploadFilesOperation
             try
             {
                 string path = System.Web.HttpContext.Current.Server.MapPath("");
-                if (guidstr.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || istr.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+                if (guidstr.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || !(istr.ToLower() == "xls" || istr.ToLower() == "xlsx"))
                 {
                     throw new ArgumentException("文件名无效。");
                 }

@@ -68,6 +68,10 @@ namespace CALVADOR.SandBoard.Web.WCF
             {
                 throw new UnauthorizedAccessException("The upload path must be inside the application directory.");
             }
+            if (!new[] { ".csv", ".xls", ".xlsx" }.Contains(Path.GetExtension(fullPath).ToLower()))
+            {
+                throw new UnauthorizedAccessException("Only CSV or XLS files can be uploaded.");
+            }
             if (File.Exists(fullPath))
             {
                 File.Delete(fullPath);
@@ -440,24 +444,33 @@ namespace CALVADOR.SandBoard.Web.WCF
         [OperationContract]
         public IList<OnlineUserInfo> OnlineuserList()
         {
-            return OnlineUsers.OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds < 60).ToList();
+            lock (OnlineUsers.OnlineuserList)
+            {
+                return OnlineUsers.OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds < 60).ToList();
+            }
         }
         [OperationContract]
         public OnlineUserInfo SignTable(OnlineUserInfo oui)
         {
-            if (OnlineUsers.OnlineuserList.Where(ds => ds.赛区ID == oui.赛区ID && ds.桌号 == oui.桌号).Count() == 0)
+            lock (OnlineUsers.OnlineuserList)
             {
-                OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().在线时间 = DateTime.Now;
-                OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().赛区ID = oui.赛区ID;
-                OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().桌号 = oui.桌号;
+                if (OnlineUsers.OnlineuserList.Where(ds => ds.赛区ID == oui.赛区ID && ds.桌号 == oui.桌号).Count() == 0 && OnlineUsers.OnlineuserList.Any(ds => ds.登录名 == oui.登录名))
+                {
+                    OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().在线时间 = DateTime.Now;
+                    OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().赛区ID = oui.赛区ID;
+                    OnlineUsers.OnlineuserList.Where(ds => ds.登录名 == oui.登录名).First().桌号 = oui.桌号;
+                }
+                return OnlineUsers.OnlineuserList.Where(ds => ds.赛区ID == oui.赛区ID && ds.桌号 == oui.桌号).FirstOrDefault();
             }
-            return OnlineUsers.OnlineuserList.Where(ds => ds.赛区ID == oui.赛区ID && ds.桌号 == oui.桌号).First();
         }
 
         [OperationContract]
         public IList<OnlineUserInfo> OnlineuserListBy赛区(int saiqu)
         {
-            return OnlineUsers.OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds < 60 && ds.赛区ID == saiqu ).ToList();
+            lock (OnlineUsers.OnlineuserList)
+            {
+                return OnlineUsers.OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds < 60 && ds.赛区ID == saiqu ).ToList();
+            }
         }
 
         [OperationContract]
