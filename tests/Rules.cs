@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using CALVADOR.SandBoard.Web.BLL;
 using CALVADOR.SandBoard.Web.WCF;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using Xunit;
 
 namespace Tests
@@ -80,6 +83,31 @@ namespace Tests
                 && service.UpdateOnlineUser(new OnlineUserInfo { 登录名 = names[i] }) && service.ReMoveOnlineUser(names[i])));
             Assert.All(ok, Assert.True);
             Assert.DoesNotContain(OnlineUsers.OnlineuserList, ds => names.Contains(ds.登录名));
+        }
+
+        [Fact]
+        public void The_data_package_snapshots_every_row_of_last_year_and_packs_readably()
+        {
+            string name = NewName();
+            SandBoardEntities se = SandBoardConnection.ReturnSandBoardEntities();
+            se.AddTo公司信息(new 公司信息 { 公司编号 = "U1", 登录名 = name, 当前时间 = "4", 企业战略目标 = "" });
+            se.AddTo市场竞单辅助(new 市场竞单辅助 { 登录名 = name });
+            se.AddTo记录应收账款(new 记录应收账款 { 公司 = "U1", 登录名 = name, 年 = "1" });
+            se.AddTo记录应收账款(new 记录应收账款 { 公司 = "U1", 登录名 = name, 年 = "0" });
+            se.AddTo生产线记录(new 生产线记录 { 公司 = "U1", 登录名 = name });
+            se.AddTo生产线记录(new 生产线记录 { 公司 = "U1", 登录名 = name });
+            se.AddTo原材料业务(new 原材料业务 { 下单公司 = "U1", 登录名 = name, 下单时间 = 5 });
+            se.AddTo原材料业务(new 原材料业务 { 下单公司 = "U1", 登录名 = name, 下单时间 = 8 });
+            se.SaveChanges();
+
+            EntityList list = service.BEntityListGetAllData(new 赛区 { 说明 = "教学" }, name, "U1");
+            Assert.Equal(2, list.app期初_记录应收账款.Count(ds => ds.登录名 == name));
+            Assert.Equal(2, list.app期初_生产线记录.Count(ds => ds.登录名 == name));
+            Assert.Equal(new int?[] { 5, 8 }, list.app期初_原材料业务.Where(ds => ds.登录名 == name).Select(ds => ds.下单时间));
+            using (Stream s = new InflaterInputStream(new SandBoardList().SerializerCompress(list)))
+            {
+                Assert.Equal(2, ((EntityList)new DataContractSerializer(typeof(EntityList)).ReadObject(s)).app期初_生产线记录.Count);
+            }
         }
 
         [Fact]

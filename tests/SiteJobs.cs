@@ -57,6 +57,10 @@ namespace Tests
             Assert.Equal(6, list.app公司信息.Count);
             Assert.Equal(6, site.Result<List<公司信息>>("B公司信息GetAll", "loginname", login).Count);
             Assert.Empty(new Site().Result<List<公司信息>>("B公司信息GetAll", "loginname", login));
+
+            // A chosen region that no longer exists is an error, not a switch to the default database.
+            Assert.True(site.Result<bool>("SessionInsert", "info", new 赛区 { 赛区ID = int.MaxValue }));
+            Assert.Throws<InvalidOperationException>(() => site.Result<List<公司信息>>("B公司信息GetAll", "loginname", login));
         }
 
         [Fact]

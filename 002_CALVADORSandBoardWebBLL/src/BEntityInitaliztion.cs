@@ -263,6 +263,9 @@ namespace CALVADOR.SandBoard.Web.BLL
                 if (v赛区说明 == "初级" || v赛区说明 == "中级" || v赛区说明 == "高级")
                 {
                     filename = "InitializtionData-" + v赛区说明 + ".xml";
+                    // The file name was already fixed with the original level; the run is stored
+                    // and ranked under str, 教学.
+                    v赛区说明 = "教学";
                 }
 
                 // MapPath("../") resolves against the parent of the current request's directory,

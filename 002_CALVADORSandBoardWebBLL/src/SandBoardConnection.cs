@@ -8,14 +8,15 @@ namespace CALVADOR.SandBoard.Web.BLL
         /// </summary>
         public static SandBoardEntities ReturnSandBoardEntities()
         {
-            // Used as is if any step in the try block fails: the SandBoardEntities entry of the
+            // Used as is when no region is chosen: the SandBoardEntities entry of the
             // configuration, the default database 新沙盘.
             string connectionString = "name=SandBoardEntities";
 
 
-            // The empty catch turns every failure into a fallback to the string above. That
-            // includes a missing WisdomEntities config entry, a missing session or HttpContext, a
-            // non-numeric session value, and a failed region lookup.
+            // Only a missing region falls back to the string above: no HttpContext, session,
+            // session value or WisdomEntities config entry (NullReferenceException), or the ""
+            // that the pages store (FormatException). A chosen region that can't be read raises
+            // its error, so no game data goes to the default database instead.
             try
             {
                 string y = System.Configuration.ConfigurationManager.ConnectionStrings["WisdomEntities"].ToString();
@@ -30,7 +31,8 @@ namespace CALVADOR.SandBoard.Web.BLL
                 // resource names. It also renames any "Wisdom" inside the region's database name.
                 connectionString = y.Replace("=Wisdom_old;", "=" + list.数据库标识 + ";").Replace("Wisdom", "SandBoards");
             }
-            catch { }
+            catch (System.NullReferenceException) { }
+            catch (System.FormatException) { }
             return new SandBoardEntities(connectionString);
 
 
