@@ -39,15 +39,13 @@ namespace CALVADOR.SandBoard.Web.BLL
         }
         public bool JoinOnlineUser(参赛用户 info, string v是否在线, ref IList<OnlineUserInfo> v在线用户)
         {
-            bool v = false;
-            v = true;
             OnlineUserInfo m参赛用户 = new OnlineUserInfo() { 登录名 = info.登录名 };
             new OnlineUsers().UpdateOnlineUser(m参赛用户);
             lock (OnlineUsers.OnlineuserList)
             {
                 v在线用户 = OnlineUsers.OnlineuserList.Where(ds => (DateTime.Now - ds.在线时间).TotalSeconds < 60).ToList<OnlineUserInfo>();
             }
-            return v;
+            return true;
         }
         public bool Update在线(参赛用户 info, string v是否在线, ref IList<OnlineUserInfo> v在线用户, ref 消息2 v消息2)
         {
@@ -70,7 +68,7 @@ namespace CALVADOR.SandBoard.Web.BLL
 
             }
             else
-                v = new CALVADOR.SandBoard.Web.BLL.OnlineUsers().ReMoveOnlineUser(info.登录名);
+                v = new OnlineUsers().ReMoveOnlineUser(info.登录名);
                  
             return v;
         }
@@ -154,8 +152,8 @@ namespace CALVADOR.SandBoard.Web.BLL
         {
             bool v = false;
 
-            v = new CALVADOR.SandBoard.Web.BLL.OnlineUsers().ReMoveOnlineUser(v登录名);
-            v = new CALVADOR.SandBoard.Web.BLL.BEntityInitaliztion().DeleteData(v登录名);
+            v = new OnlineUsers().ReMoveOnlineUser(v登录名);
+            v = new BEntityInitaliztion().DeleteData(v登录名);
 
             return v;
         

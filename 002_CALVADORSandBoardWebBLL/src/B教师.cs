@@ -23,7 +23,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             r.教师密码 = info.教师密码;
             r.备注 = info.备注;
      
-            int s = we.SaveChanges();
+            we.SaveChanges();
             return r;
          }
         public bool Delete(教师 info)
@@ -43,8 +43,7 @@ namespace CALVADOR.SandBoard.Web.BLL
 
             try
             {
-                IList<教师> v = we.教师.ToList();
-                return v;
+                return we.教师.ToList();
             }
             catch
             {

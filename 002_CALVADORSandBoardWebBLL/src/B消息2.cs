@@ -14,7 +14,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             info.发送时间 = System.DateTime.Now;
             we.AddTo消息2(info);
             // The affected-row count is not used. The same instance passed in is returned.
-            int num = we.SaveChanges();
+            we.SaveChanges();
             return info;
         }
 

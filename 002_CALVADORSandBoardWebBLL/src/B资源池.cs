@@ -25,7 +25,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             r.使用人 = info.使用人;
             r.分类 = info.分类;
             r.关键字 = info.关键字;
-            int s = we.SaveChanges();
+            we.SaveChanges();
             return r;
         }
         public bool Delete(资源池 info)

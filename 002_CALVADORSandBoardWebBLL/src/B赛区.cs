@@ -33,7 +33,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             r.开始时间 = info.开始时间;
             r.结束时间 = info.结束时间;
             r.进入标记 = info.进入标记;
-            int s = we.SaveChanges();
+            we.SaveChanges();
           
             
             return r;

@@ -25,7 +25,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             int i年度;
             string sPre年度, s;
 
-            using (SandBoardEntities db = CALVADOR.SandBoard.Web.BLL.SandBoardConnection.ReturnSandBoardEntities())
+            using (SandBoardEntities db = SandBoardConnection.ReturnSandBoardEntities())
             {
                 EntityList list = new EntityList();
                 #region 初始化数据
@@ -36,7 +36,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                 {
                     // Setup must run before any reads below so a new participant gets the same
                     // tables an existing one has.
-                    new CALVADOR.SandBoard.Web.BLL.BEntityInitaliztion().InsertData(v赛区说明, loginname, v公司编号);
+                    new BEntityInitaliztion().InsertData(v赛区说明, loginname, v公司编号);
                 }
                 #endregion
 
@@ -97,7 +97,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                     期初_生产线记录 item = new 期初_生产线记录();
                     // Production-line, factory, material and goods snapshots all take the previous
                     // year as their year.
-                    item.年度 = new int?(num);
+                    item.年度 = num;
                     item.公司 = 生产线记录量.公司;
                     item.生产线编号 = 生产线记录量.生产线编号;
                     item.生产线状态 = 生产线记录量.生产线状态;
@@ -115,7 +115,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                                             select ds).ToList<记录厂房>())
                 {
                     期初_记录厂房 item = new 期初_记录厂房();
-                    item.年度 = new int?(num);
+                    item.年度 = num;
                     item.公司 = 记录厂房量.公司;
                     item.大厂房状态 = 记录厂房量.大厂房状态;
                     item.大厂房方式 = 记录厂房量.大厂房方式;
@@ -133,7 +133,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                                               select ds).ToList<原材料业务>())
                 {
                     期初_原材料业务 item = new 期初_原材料业务();
-                    item.年度 = new int?(num);
+                    item.年度 = num;
                     item.下单公司 = 原材料业务量.下单公司;
                     item.材料名称 = 原材料业务量.材料名称;
                     item.数量 = 原材料业务量.数量;
@@ -152,7 +152,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                                               select ds).ToList<记录原材料>())
                 {
                     期初_记录原材料 item = new 期初_记录原材料();
-                    item.年度 = new int?(num);
+                    item.年度 = num;
                     item.公司 = 记录原材料量.公司;
                     item.R1库存 = 记录原材料量.R1库存;
                     item.R2库存 = 记录原材料量.R2库存;
@@ -169,7 +169,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                                               select ds).ToList<记录产成品>())
                 {
                     期初_记录产成品 item = new 期初_记录产成品();
-                    item.年度 = new int?(num);
+                    item.年度 = num;
                     item.公司 = 记录产成品量.公司;
                     item.P1库存 = 记录产成品量.P1库存;
                     item.P2库存 = 记录产成品量.P2库存;
@@ -322,7 +322,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                             int id = Convert.ToInt32(item.企业战略目标);
                             // First throws when no record has that 序号, so every stored number must
                             // point at an existing record.
-                            经营记录 队列数据 = (from ds in wisdomEntities.经营记录 where ds.序号 == (long)id select ds).First<经营记录>();
+                            经营记录 队列数据 = (from ds in wisdomEntities.经营记录 where ds.序号 == id select ds).First<经营记录>();
                             list.app经营记录.Add(队列数据);
                         }
                     }
@@ -355,9 +355,9 @@ namespace CALVADOR.SandBoard.Web.BLL
                 ser.WriteObject(ms, CompressData);
                 byte[] buffer = ms.ToArray();
                 MemoryStream outBuffer = new MemoryStream();
-                // Level 9 is the strongest compression; passing false writes the zlib header and
+                // BEST_COMPRESSION is level 9, the strongest; passing false writes the zlib header and
                 // checksum, so the reader must expect them.
-                Deflater compressor = new Deflater(9, false);
+                Deflater compressor = new Deflater(Deflater.BEST_COMPRESSION, false);
                 Stream compressedzipStream = new DeflaterOutputStream(outBuffer, compressor);
                 compressedzipStream.Write(buffer, 0, buffer.Length);
                 // Closing flushes the last compressed block into outBuffer and closes outBuffer too,

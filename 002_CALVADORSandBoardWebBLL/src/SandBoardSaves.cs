@@ -13,7 +13,7 @@ namespace CALVADOR.SandBoard.Web.BLL
         /// </summary>
         /// <param name="el">输入实体</param>
         /// <returns>表示操作是否成功</returns>
-        public bool Saves(EntityList el, string v年度, CALVADOR.SandBoard.Web.BLL.参赛成绩 info,string loginname)       ///执行保存经营数据的操作
+        public bool Saves(EntityList el, string v年度, 参赛成绩 info,string loginname)       ///执行保存经营数据的操作
         {
             bool z;       ///函数结果
             #region 初始化变量

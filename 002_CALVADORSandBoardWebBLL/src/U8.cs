@@ -64,8 +64,7 @@ namespace CALVADOR.SandBoard.Web.BLL
         /// </summary>
         public EntityListU8 GetAllbyU8公司和年度(string companyname, string years)
         {
-            EntityListU8 el = null;
-            el = new EntityListU8()
+            EntityListU8 el = new EntityListU8()
             {
                 appU8_记账凭证 = new BLL.U8().U8_记账凭证Get公司和年度(companyname, years),
                 appU8_原料采购订单 = new BLL.U8().U8_原料采购订单Get公司和年度(companyname, years),
@@ -125,7 +124,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             // Rows are only marked as deleted here; nothing is removed until SaveChanges runs.
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             // Returns 0 when no row matched, so the method returns false for a company and year
             // that have no data.
@@ -178,7 +177,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_原料采购订单.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -226,7 +225,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_采购到货单.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -274,7 +273,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_采购入库单.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -322,7 +321,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_采购发票.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -371,7 +370,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_生产订单.Where(ds => ds.公司名称 == companyname && ds.开工日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -419,7 +418,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_材料出库单.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -466,7 +465,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_完工入库单.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -513,7 +512,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_销售发货单.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -560,7 +559,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_销售出库单.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -607,7 +606,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_销售发票.Where(ds => ds.公司名称 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -655,7 +654,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_应收账款.Where(ds => ds.公司 == companyname && ds.制单日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -703,7 +702,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_固定资产卡片.Where(ds => ds.公司名称 == companyname && ds.建立日期.Substring(1, 1) == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)
@@ -752,7 +751,7 @@ namespace CALVADOR.SandBoard.Web.BLL
             var query = se.U8_业务检视.Where(ds => ds.公司 == companyname && ds.年度 == years);
             foreach (var temp in query)
             {
-                se.DeleteObject((temp));
+                se.DeleteObject(temp);
             }
             int count = se.SaveChanges();
             if (count > 0)

@@ -43,12 +43,12 @@ namespace CALVADOR.SandBoard.Web.UploadFilesOperation
 
                 //数据存储
                 string rstr = "";
-                FarPoint.Win.Spread.FpSpread FPSpread1 = new FarPoint.Win.Spread.FpSpread();
+                FpSpread FPSpread1 = new FpSpread();
                 FPSpread1.OpenExcel(path + guidstr + "." + istr);
                 for (int i = 1; i < FPSpread1.Sheets[0].NonEmptyRowCount; i++)
                 {
                     //获得行数据；存数据
-                    CALVADOR.SandBoard.Web.BLL.参赛用户 entity = new CALVADOR.SandBoard.Web.BLL.参赛用户();
+                    参赛用户 entity = new 参赛用户();
                     entity.登录名 = FPSpread1.Sheets[0].Cells[i, 0].Value == null ? "" : FPSpread1.Sheets[0].Cells[i, 0].Value.ToString();
                     entity.姓名 = FPSpread1.Sheets[0].Cells[i, 1].Value == null ? "" : FPSpread1.Sheets[0].Cells[i, 1].Value.ToString();
                     entity.密码 = FPSpread1.Sheets[0].Cells[i, 2].Value == null ? "" : FPSpread1.Sheets[0].Cells[i, 2].Value.ToString();

@@ -99,7 +99,6 @@ namespace CALVADOR.SandBoard.Web.WCF
         public bool CompressSandBoardSaves(byte[] el, string v年度, 参赛成绩 info, string loginname)
         {
             MemoryStream mo = new MemoryStream(el, 0, el.Length);
-            Byte[] bytTemp = new Byte[4096];
 
             Stream stream = new InflaterInputStream(mo);
             byte[] writeData = new byte[32 * 1024];
@@ -119,7 +118,7 @@ namespace CALVADOR.SandBoard.Web.WCF
             }
 
             DataContractSerializer serializer = new DataContractSerializer(typeof(EntityList));
-            System.IO.MemoryStream ms = new MemoryStream(sw.ToArray());
+            MemoryStream ms = new MemoryStream(sw.ToArray());
             EntityList en = (EntityList)serializer.ReadObject(ms);
 
             return new SandBoardSaves().Saves(en, v年度, info, loginname);
@@ -318,8 +317,7 @@ namespace CALVADOR.SandBoard.Web.WCF
         [OperationContract]
         public bool B参赛用户Insert(参赛用户 info)
         {
-            bool b = new B参赛用户().Insert(info);
-            return b;
+            return new B参赛用户().Insert(info);
         }
         /// <summary>
         /// 更新参赛用户 
@@ -425,9 +423,7 @@ namespace CALVADOR.SandBoard.Web.WCF
         [OperationContract]
         public IList<公司信息> B公司信息Get登录(string str, string pwd, string id, string loginname)
         {
-            IList<公司信息> ret = null;
-           
-            return ret;
+            return null;
         }
         /// <summary>
         /// 验证公司登录 
@@ -435,8 +431,7 @@ namespace CALVADOR.SandBoard.Web.WCF
         [OperationContract]
         public IList<公司信息> B公司信息Get验证登录(string str, string pwd, string loginname)
         {
-            IList<公司信息> ret = new B公司信息().Get登录(str.Trim(), pwd.Trim(), loginname);
-            return ret;
+            return new B公司信息().Get登录(str.Trim(), pwd.Trim(), loginname);
         }
 
       
@@ -539,8 +534,7 @@ namespace CALVADOR.SandBoard.Web.WCF
             Stream outZStream = new DeflaterOutputStream(ms, deflater);
             outZStream.Write(bytData, 0, bytData.Length);
             outZStream.Close();
-            Byte[] bytResult = ms.ToArray();
-            return bytResult;
+            return ms.ToArray();
         }
 
         /// <summary>
@@ -574,10 +568,8 @@ namespace CALVADOR.SandBoard.Web.WCF
         [OperationContract]
         public bool InitUserDataDelIns(string loginname)
         {
-            bool ret = false;
             new BEntityInitaliztion().DeleteData(loginname);
-            ret = true;
-            return ret;
+            return true;
         }
 
         /// <summary>
