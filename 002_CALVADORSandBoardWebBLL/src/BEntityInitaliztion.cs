@@ -245,9 +245,9 @@ namespace CALVADOR.SandBoard.Web.BLL
             FileStream fs = null;
             try
             {
-                // str is the mode written to the new 经营记录. Only 创业 changes it; 超手工, 初级, 中级 and 高级
+                // v模式 is the mode written to the new 经营记录. Only 创业 changes it; 超手工, 初级, 中级 and 高级
                 // are all recorded as 教学.
-                var str = "教学";
+                var v模式 = "教学";
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(EntityInitaliztionInfo));
                 var filename = "InitializtionData.xml";
                 if (v赛区说明 == "超手工")
@@ -256,7 +256,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                 }
                 if (v赛区说明 == "创业")
                 {
-                    str = "创业";
+                    v模式 = "创业";
                     filename = "InitializtionData-创业.xml";
                 }
 
@@ -264,7 +264,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                 {
                     filename = "InitializtionData-" + v赛区说明 + ".xml";
                     // The file name was already fixed with the original level; the run is stored
-                    // and ranked under str, 教学.
+                    // and ranked under v模式, 教学.
                     v赛区说明 = "教学";
                 }
 
@@ -281,7 +281,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                 WisdomEntities we = new WisdomEntities();
                 经营记录 jy = new 经营记录();
                 jy.经营者 = loginname;
-                jy.模式 = str;
+                jy.模式 = v模式;
                 jy.经营年度 = 0;
                 we.AddTo经营记录(jy);
                 we.SaveChanges();
@@ -293,7 +293,7 @@ namespace CALVADOR.SandBoard.Web.BLL
                 long[] ids = new long[6];
                 // Finished runs (经营年度 == 6) in the mode the new run is stored under, best 分数 first,
                 // so every scenario but 创业 ranks against 教学 runs.
-                var data = (from ds in we.经营记录 where ds.模式 == str && ds.经营年度 == 6 select ds).OrderByDescending(ds => ds.分数).ToList();
+                var data = (from ds in we.经营记录 where ds.模式 == v模式 && ds.经营年度 == 6 select ds).OrderByDescending(ds => ds.分数).ToList();
 
                 var i = 0;
                 // Slots 0 to 4 get the top five ids, as far as there are finished runs, and slot 5

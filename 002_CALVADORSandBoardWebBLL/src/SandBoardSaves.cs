@@ -123,71 +123,71 @@ namespace CALVADOR.SandBoard.Web.BLL
             #region 利润表 先插表
             foreach (var ds in el.appT利润表.Where(ds => ds.经营年度 == v年度))
             {
-                T利润表 list = new T利润表();
-                list.公司名称 = ds.公司名称;
-                list.经营年度 = ds.经营年度;
-                list.销售收入 = ds.销售收入;
-                list.直接成本 = ds.直接成本;
-                list.毛利 = ds.毛利;
-                list.综合费用 = ds.综合费用;
-                list.折旧前利润 = ds.折旧前利润;
-                list.折旧 = ds.折旧;
-                list.支付利息前利润 = ds.支付利息前利润;
-                list.财务收入或支出 = ds.财务收入或支出;
-                list.其他收入或支出 = ds.其他收入或支出;
-                list.税前利润 = ds.税前利润;
-                list.所得税 = ds.所得税;
-                list.净利润 = ds.净利润;
-                list.登录名 = ds.登录名;
-                se.AddToT利润表(list);
+                T利润表 s利润表 = new T利润表();
+                s利润表.公司名称 = ds.公司名称;
+                s利润表.经营年度 = ds.经营年度;
+                s利润表.销售收入 = ds.销售收入;
+                s利润表.直接成本 = ds.直接成本;
+                s利润表.毛利 = ds.毛利;
+                s利润表.综合费用 = ds.综合费用;
+                s利润表.折旧前利润 = ds.折旧前利润;
+                s利润表.折旧 = ds.折旧;
+                s利润表.支付利息前利润 = ds.支付利息前利润;
+                s利润表.财务收入或支出 = ds.财务收入或支出;
+                s利润表.其他收入或支出 = ds.其他收入或支出;
+                s利润表.税前利润 = ds.税前利润;
+                s利润表.所得税 = ds.所得税;
+                s利润表.净利润 = ds.净利润;
+                s利润表.登录名 = ds.登录名;
+                se.AddToT利润表(s利润表);
             }
             se.SaveChanges();
             #endregion
             #region 综合费用明细表 先插表
             foreach (var ds in el.appT综合费用明细表.Where(ds => ds.经营年度 == v年度).ToList())
             {
-                T综合费用明细表 list = new T综合费用明细表();
-                list.公司名称 = ds.公司名称;
-                list.经营年度 = ds.经营年度;
-                list.管理费 = ds.管理费;
-                list.广告费 = ds.广告费;
-                list.维修费 = ds.维修费;
-                list.租金 = ds.租金;
-                list.转产费 = ds.转产费;
-                list.市场准入开拓 = ds.市场准入开拓;
-                list.ISO资格认证 = ds.ISO资格认证;
-                list.产品研发 = ds.产品研发;
-                list.其他 = ds.其他;
-                list.合计 = ds.合计;
-                list.登录名 = ds.登录名;
-                se.AddToT综合费用明细表(list);
+                T综合费用明细表 s综合费用明细表 = new T综合费用明细表();
+                s综合费用明细表.公司名称 = ds.公司名称;
+                s综合费用明细表.经营年度 = ds.经营年度;
+                s综合费用明细表.管理费 = ds.管理费;
+                s综合费用明细表.广告费 = ds.广告费;
+                s综合费用明细表.维修费 = ds.维修费;
+                s综合费用明细表.租金 = ds.租金;
+                s综合费用明细表.转产费 = ds.转产费;
+                s综合费用明细表.市场准入开拓 = ds.市场准入开拓;
+                s综合费用明细表.ISO资格认证 = ds.ISO资格认证;
+                s综合费用明细表.产品研发 = ds.产品研发;
+                s综合费用明细表.其他 = ds.其他;
+                s综合费用明细表.合计 = ds.合计;
+                s综合费用明细表.登录名 = ds.登录名;
+                se.AddToT综合费用明细表(s综合费用明细表);
             }
             se.SaveChanges();
             #endregion
             #region 资产负债表 先插表
             foreach (var ds in el.appT资产负债表.Where(ds => ds.经营年度 == v年度).ToList())
             {
-                T资产负债表 list = new T资产负债表();
-                list.公司名称 = ds.公司名称;
-                list.经营年度 = ds.经营年度;
-                list.现金 = ds.现金;
-                list.应收款 = ds.应收款;
-                list.在制品 = ds.在制品;
-                list.成品 = ds.成品;
-                list.原料 = ds.原料;
-                list.土地和建筑 = ds.土地和建筑;
-                list.机器和设备 = ds.机器和设备;
-                list.在建工程 = ds.在建工程;
-                list.长期负债 = ds.长期负债;
-                list.短期负债 = ds.短期负债;
-                list.应付账款 = ds.应付账款;
-                list.应交税金 = ds.应交税金;
-                list.一年内到期的长期负债 = ds.一年内到期的长期负债;
-                list.股东资本 = ds.股东资本;
-                list.利润留存 = ds.利润留存;
-                list.年度净利 = ds.年度净利;
-                list.登录名 = ds.登录名;
-                se.AddToT资产负债表(list);
+                T资产负债表 s资产负债表 = new T资产负债表();
+                s资产负债表.公司名称 = ds.公司名称;
+                s资产负债表.经营年度 = ds.经营年度;
+                s资产负债表.现金 = ds.现金;
+                s资产负债表.应收款 = ds.应收款;
+                s资产负债表.在制品 = ds.在制品;
+                s资产负债表.成品 = ds.成品;
+                s资产负债表.原料 = ds.原料;
+                s资产负债表.土地和建筑 = ds.土地和建筑;
+                s资产负债表.机器和设备 = ds.机器和设备;
+                s资产负债表.在建工程 = ds.在建工程;
+                s资产负债表.长期负债 = ds.长期负债;
+                s资产负债表.短期负债 = ds.短期负债;
+                s资产负债表.应付账款 = ds.应付账款;
+                s资产负债表.应交税金 = ds.应交税金;
+                s资产负债表.一年内到期的长期负债 = ds.一年内到期的长期负债;
+                s资产负债表.股东资本 = ds.股东资本;
+                s资产负债表.利润留存 = ds.利润留存;
+                s资产负债表.年度净利 = ds.年度净利;
+                s资产负债表.登录名 = ds.登录名;
+                se.AddToT资产负债表(s资产负债表);
             }
             se.SaveChanges();
             #endregion
@@ -198,16 +198,16 @@ namespace CALVADOR.SandBoard.Web.BLL
             }
             foreach (var s in el.app贷款融资.ToList())
             {
-                贷款融资 list = new 贷款融资();
-                list.贷款类型 = s.贷款类型;
-                list.数量 = s.数量;
-                list.到期时间 = s.到期时间;
-                list.贷款公司 = s.贷款公司;
-                list.开始时间 = s.开始时间;
-                list.放出标志 = s.放出标志;
-                list.偿还标志 = s.偿还标志;
-                list.登录名 = s.登录名;
-                se.AddTo贷款融资(list);
+                贷款融资 s贷款融资 = new 贷款融资();
+                s贷款融资.贷款类型 = s.贷款类型;
+                s贷款融资.数量 = s.数量;
+                s贷款融资.到期时间 = s.到期时间;
+                s贷款融资.贷款公司 = s.贷款公司;
+                s贷款融资.开始时间 = s.开始时间;
+                s贷款融资.放出标志 = s.放出标志;
+                s贷款融资.偿还标志 = s.偿还标志;
+                s贷款融资.登录名 = s.登录名;
+                se.AddTo贷款融资(s贷款融资);
             }
             se.SaveChanges();
             #endregion

@@ -4,12 +4,12 @@ namespace CALVADOR.SandBoard.Web.BLL
 {
     public class 竞单池组
     {
-        IList<市场竞单池> _市场竞单池gat;
+        IList<市场竞单池> _市场竞单池GetAll;
 
         public IList<市场竞单池> 市场竞单池GetAll
         {
-            get { return _市场竞单池gat; }
-            set { _市场竞单池gat = value; }
+            get { return _市场竞单池GetAll; }
+            set { _市场竞单池GetAll = value; }
         }
         IList<订单> _Get已选订单;
 
