@@ -5,7 +5,7 @@ set -eu
 cd "$(dirname "$0")"
 PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-$((PORT + 1000))}"
-SITE="$PWD/001_CALVADORSandBoardWeb/src"
+SITE="$PWD/CALVADORSandBoardWeb/src"
 [ -f "$SITE/bin/CALVADORSandBoardWeb.dll" ] || dotnet build CALVADORSandBoard.slnx -nologo -v q
 RUN="$(mktemp -d)"
 mkdir -p "$RUN/tmp"
